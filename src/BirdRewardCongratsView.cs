@@ -90,9 +90,9 @@ public class BirdRewardCongratsView : PopupView
 
 		for (int i = 0; i < rewardItemViews.Count; i++)
 		{
-			// Centres the row at posCenter: with 3 items the offsets are -150, 150, 450 times...
-			// that is (2i+2-3)*150, giving -150, 150 and 450.
-			rewardItemViews[i].transform.localPosition = posCenter + new Vector3(((i + 1) * 2 - rewardItemViews.Count) * halfDistanceBetweenItems, 0f);
+			// Centres the row at posCenter: with 3 items the offsets are (2i+1-3)*150, giving -300,
+			// 0 and 300.
+			rewardItemViews[i].transform.localPosition = posCenter + new Vector3((i * 2 + 1 - rewardItemViews.Count) * halfDistanceBetweenItems, 0f);
 		}
 
 		gButton.transform.localScale = Vector3.zero;

@@ -42,8 +42,7 @@ public class BoosterItemView : View
 
 	public void OnItemSelected()
 	{
-		// The booster type comes from NewBoosterShopView, not from BoosterShopView's own static
-		// field.
-		boosterPurchaseCommand.Execute(new BoosterItemData(NewBoosterShopView.boosterType, amount, gemAmount));
+		// The booster type is the one the shop was shown for.
+		boosterPurchaseCommand.Execute(new BoosterItemData(BoosterShopView.boosterType, amount, gemAmount));
 	}
 }

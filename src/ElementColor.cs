@@ -1,0 +1,10 @@
+public enum ElementColor
+{
+    NONE,
+    RED,
+    BLUE,
+    GREEN,
+    PURPLE,
+    YELLOW,
+    ORANGE
+}

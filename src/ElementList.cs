@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+public class ElementList : List<IElement>
+{
+    public ElementList(int capacity) : base(capacity)
+    {
+    }
+}

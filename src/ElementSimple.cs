@@ -1,0 +1,6 @@
+public sealed class ElementSimple : ElementSimpleAbstract
+{
+    public ElementSimple(ElementColor color) : base(color)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public enum ElementStatus
+{
+    LIVE,
+    CREATING,
+    CLEARED
+}

@@ -1,0 +1,6 @@
+public enum ElementType
+{
+    SIMPLE,
+    BOOSTER,
+    BLOCKER_BUSH
+}

@@ -1,0 +1,4 @@
+public enum GameResult
+{
+    LEVEL_COMPLETED
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HunterView : MonoBehaviour
+{
+    public enum State
+    {
+        IDLE,
+        ATTACK
+    }
+}

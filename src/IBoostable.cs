@@ -1,0 +1,4 @@
+public interface IBoostable
+{
+    BoosterType BoosterType { get; }
+}

@@ -1,0 +1,4 @@
+public interface IHandBooster : IBoostable
+{
+    BoosterCommand booster { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MapCamera : MonoBehaviour
+{
+	public static float canvasScaler = 1;
+}

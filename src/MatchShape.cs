@@ -1,0 +1,7 @@
+public enum MatchShape
+{
+    HORIZONTAL,
+    VERTICAL,
+    TEE_SHAPE,
+    L_SHAPE
+}

@@ -1,0 +1,4 @@
+public class NewBoosterShopView
+{
+	public static BoosterType boosterType;
+}

@@ -1,0 +1,5 @@
+public interface ObservationSubjectInterface
+{
+	void Attach(ObserverInterface observer);
+	void Detach(ObserverInterface observer);
+}

@@ -1,0 +1,4 @@
+public interface ObserverInterface
+{
+	void Update(ObservationSubjectInterface subject);
+}

@@ -1,0 +1,4 @@
+public enum TutorialActionType
+{
+    BOOSTER_WITH_ELEMENT_TARGET
+}
