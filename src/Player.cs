@@ -254,7 +254,7 @@ public class Player : IPlayer
         Gem = 0;
         MapNumber = default;
         PrevMapNumber = default;
-        LevelNumber = default;
+        LevelNumber = (LevelNumber)1;
         LastPlayedLevelNumber = default;
         LastPlayedScore = 0;
         LastPlayedStars = 0;

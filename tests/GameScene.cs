@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Spine.Unity;
 using strange.extensions.injector.api;
 using TMPro;
@@ -59,7 +61,7 @@ public sealed class GameScene
     /// </summary>
     public string[] Board()
     {
-        var lines = new System.Collections.Generic.SortedDictionary<int, char[]>();
+        var lines = new SortedDictionary<int, char[]>();
         Get<Grid>().forEachTop(element =>
         {
             char[] line;
@@ -70,7 +72,7 @@ public sealed class GameScene
             char letter = COLOR_LETTERS[(int)((IElementColorable)element).Color];
             line[element.RC.column] = element.Status == ElementStatus.CLEARED ? '.' : element.Status == ElementStatus.CREATING ? '+' : element is IBoostable ? char.ToLower(letter) : letter;
         });
-        return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(lines.Values, line => new string(line).TrimEnd()));
+        return lines.Values.Select(line => new string(line).TrimEnd()).ToArray();
     }
 
     public void Step(float seconds)
