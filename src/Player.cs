@@ -47,25 +47,35 @@ public class Player : IPlayer
     public void DecreaseLife()
     {
         if (IsLifeUnlimited || Life <= 0)
+        {
             return;
+        }
         // The refill clock starts when the first life of a full set is spent.
         if (Life == MaxLife)
+        {
             LifeLastIncreasedTime = DateTime.Now;
+        }
         Life--;
     }
 
     public void RefreshLife(bool tickTimer = true)
     {
         if (Life >= MaxLife)
+        {
             return;
+        }
         int periods = (int)((DateTime.Now - LifeLastIncreasedTime).TotalMinutes / LifeRefillMinutes);
         int added = Math.Min(periods, MaxLife - Life);
         if (added <= 0)
+        {
             return;
+        }
         Life += added;
         // Only the minutes used are taken off the clock, so a part-way period carries on.
         if (tickTimer)
+        {
             LifeLastIncreasedTime = LifeLastIncreasedTime.AddMinutes(added * LifeRefillMinutes);
+        }
     }
 
     public void StartUnlimitedLives()
@@ -122,7 +132,9 @@ public class Player : IPlayer
     public void DecreaseBoosterAsset(BoosterType type)
     {
         if (HasBoosterAsset(type, out int held))
+        {
             boosterAssets[type] = held - 1;
+        }
     }
 
     public void AddToPreLevelBoosterList(BoosterType type)
