@@ -119,7 +119,7 @@ public sealed class BoosterShopView : PopupView
 			boosterItemView3.SetGemAmount(535);
 		}
 
-		base.Show(null);
+		base.Show(callBack);
 	}
 
 	public override void Hide(TweenCallback callback = null)

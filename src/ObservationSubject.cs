@@ -32,12 +32,13 @@ public abstract class ObservationSubject : ObservationSubjectInterface
 
 	protected void Notify()
 	{
-		// The count is taken once, so an observer attached during Notify is not called this round,
-		// and a detach during it can throw.
-		int size = observerList.Count();
+		// The list is copied once, so an observer attached during Notify is not called this round,
+		// and one detached during it is still called.
+		List<ObserverInterface> observers = observerList.ToList();
+		int size = observers.Count();
 		for (int i = 0; i < size; i++)
 		{
-			ObserverInterface observer = observerList.ElementAt(i);
+			ObserverInterface observer = observers.ElementAt(i);
 			if (observer != null)
 			{
 				observer.Update(this);

@@ -9,10 +9,15 @@ public class PayoutTests
     {
         public string name;
         public List<string> log;
+        public bool leave;
 
         public void Update(ObservationSubjectInterface subject)
         {
             log.Add(name + " " + ((LoadingViewSubject)subject).GetState());
+            if (leave)
+            {
+                subject.Detach(this);
+            }
         }
     }
 
@@ -52,6 +57,7 @@ public class PayoutTests
         var a = new Recorder { name = "a", log = log };
         var b = new Recorder { name = "b", log = log };
         subject.Attach(b);
+        subject.Attach(new Recorder { name = "c", log = log, leave = true });
         subject.Attach(a);
         subject.Attach(b);
         subject.Attach(null);
@@ -60,6 +66,6 @@ public class PayoutTests
         subject.SetState(LoadingViewSubject.State.SHOW);
         subject.Detach(b);
         subject.SetState(LoadingViewSubject.State.HIDE);
-        Assert.Equal(new[] { "b SHOW", "a SHOW", "a HIDE" }, log);
+        Assert.Equal(new[] { "b SHOW", "c SHOW", "a SHOW", "a HIDE" }, log);
     }
 }
