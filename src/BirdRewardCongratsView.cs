@@ -160,7 +160,7 @@ public class BirdRewardCongratsView : PopupView
 		DOTween.Sequence().SetDelay(1f + rewardItemViews.Count * scaleDuration).Append(gCongratsTitle.transform.DOScale(1f, scaleDuration).SetEase(Ease.OutBack));
 		DOTween.Sequence().SetDelay(1f + rewardItemViews.Count * scaleDuration).Append(gButton.transform.DOScale(1f, scaleDuration).SetEase(Ease.OutBack));
 
-		StartCoroutine(PlayConfettis(rewardItemViews.Count * 0.25f));
+		StartCoroutine(PlayConfettis(rewardItemViews.Count * scaleDuration));
 	}
 
 	/// <summary>
@@ -226,7 +226,7 @@ public class BirdRewardCongratsView : PopupView
 			}
 			float delta = Time.time - startedTime;
 			// Fades from 0.75 to 0 over 0.25 s; the shroud is left active after the callback.
-			shroudImage.color = new Color(0, 0, 0, ((1 * 0.25f) - delta) * 4 * startingOpacity);
+			shroudImage.color = new Color(0, 0, 0, (0.25f - delta) * 4 * startingOpacity);
 			yield return null;
 		}
 	}
