@@ -98,16 +98,16 @@ public class FacebookManager
 				if (result != null && string.IsNullOrEmpty(result.Error) && result.ResultDictionary != null)
 				{
 					// Existing User.
-					object value;
-					if (result.ResultDictionary.TryGetValue("id", out value) && !string.IsNullOrEmpty((string)value))
+					object idValue;
+					if (result.ResultDictionary.TryGetValue("id", out idValue) && !string.IsNullOrEmpty((string)idValue))
 					{
-						fbid = (string)value;
+						fbid = (string)idValue;
 					}
 
-					object value2;
-					if (result.ResultDictionary.TryGetValue("first_name", out value2) && !string.IsNullOrEmpty((string)value2))
+					object firstNameValue;
+					if (result.ResultDictionary.TryGetValue("first_name", out firstNameValue) && !string.IsNullOrEmpty((string)firstNameValue))
 					{
-						fbname = (string)value2;
+						fbname = (string)firstNameValue;
 					}
 					if (callback != null)
 					{
@@ -213,7 +213,7 @@ public class FacebookManager
 	}
 
 	//// FRIEND LIST
-	public void LoadFacebookFriends(Action<FacebookFriend> callback1 = null, Action<FacebookFriend> callback2 = null)
+	public void LoadFacebookFriends(Action<FacebookFriend> friendDataCallback = null, Action<FacebookFriend> profilePictureCallback = null)
 	{
 		if (IsLoggedIn())
 		{
@@ -240,7 +240,7 @@ public class FacebookManager
 						Dictionary<string, object> itemDict = (Dictionary<string, object>)item;
 
 						object val;
-						val = (object)itemDict["id"];
+						val = itemDict["id"];
 
 						// Load friend profile picture and play's data.
 						if (val != null)
@@ -255,8 +255,8 @@ public class FacebookManager
 
 							// The server command gets the raw ID while the stored friend holds the
 							// hash.
-							loadFriendDataFromServerCommand.Execute(facebookID, callback1);
-							LoadFacebookFriendProfilePicture(facebookID, callback2);
+							loadFriendDataFromServerCommand.Execute(facebookID, friendDataCallback);
+							LoadFacebookFriendProfilePicture(facebookID, profilePictureCallback);
 						}
 					}
 				}
